@@ -94,7 +94,7 @@ public class Movement : MonoBehaviour {
 	} 
    if(other.transform.tag != "LandingPoint")
    {
-   if(PlayerPrefs.GetInt("soundgame")==1)
+   if(PlayerPrefs.GetInt("gamesound")==1)
    transform.GetComponent<AudioSource>().Play();
    Debug.Log(other.transform.name);
    GameObject exp = Instantiate(explosion, explosionPoint.transform.position, explosionPoint.transform.rotation)as GameObject;
