@@ -202,6 +202,7 @@ public static class Program
 		menu.AddComponent<AudioSource>();
 		Script<MainMenuBallons>(Add("menuBalloon"));
 		Script<MainMenuCamera>(Add("menuCamera", 0, 10, -30)).target = Add("cameraTarget", 0, 10, 0).transform;
+		Script<GameOverGUI>(Add("gameOver"));
 	}
 
 	static void LevelScene()
@@ -215,6 +216,7 @@ public static class Program
 		view.point1 = Add("viewPoint1", 30, 10, -20);
 		view.point1.transform.localRotation = Quaternion.Euler(0, -60, 0);
 		view.point2 = Add("viewPoint2", 0, 10, -30);
+		Script<GameOverGUI>(Add("gameOver"));
 	}
 
 	static void Scene2()
@@ -247,5 +249,6 @@ public static class Program
 		for (int i = 0; i <= 11; i++)
 			Add("landingPoint" + i, 100 * i + 100, 0, 100);
 		Add("building", 50, 25, 50);
+		Script<GameOverGUI>(Add("gameOver"));
 	}
 }

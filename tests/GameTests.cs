@@ -207,4 +207,48 @@ public class GameTests
 		Run("hold Fire1", "frames 200");
 		Assert.True(Distance(At("camera"), Get("playerPoint1").TransformPoint(0, 3, -10)) < 0.01f);
 	}
+
+	[Fact]
+	public void EscapeInFlightPausesUntilNoAndYesQuits()
+	{
+		Fly(1, "hold Fire3", "key Escape");
+		float y = At("player").y;
+		Assert.Contains("Box quitT", Run("frames 5", "show"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(y, At("player").y);
+		Run("click noT", "frames 5");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(y + 0.2f, At("player").y, 3);
+		Assert.EndsWith("quit\n", Run("key Escape", "click yesT"));
+		Assert.False(Program.Do("frames 1"));
+	}
+
+	[Fact]
+	public void LandingCompletesTheLevelAndOpensTheNextInTheList()
+	{
+		Fly(1, "hit balloon point1", "hold Fire3");
+		float y = At("player").y;
+		Assert.Contains("Box levelCompleteT", Run("frames 5", "key Escape", "show"));
+		Assert.DoesNotContain("quitT", Run("show"));
+		Assert.Null(GameObject.Find("man"));
+		Assert.Equal(y, At("player").y);
+		Assert.Contains("Button button2T", Run("click menuT", "frames 1", "click cityT", "show"));
+		Run("click button2T", "frames 201");
+		y = At("player").y;
+		Run("frames 5");
+		Assert.Equal(y + 0.2f, At("player").y, 3);
+	}
+
+	[Fact]
+	public void CrashPlaysTheSoundExplodesAndRemovesTheBalloonAfterFourSeconds()
+	{
+		Fly(1, "hit balloon building");
+		Assert.True(GameObject.Find("balloon").GetComponent<AudioSource>().isPlaying);
+		Assert.NotNull(GameObject.Find("explosion(Clone)"));
+		Assert.Contains("Box gameOverT", Run("frames 199", "show"));
+		Assert.NotNull(GameObject.Find("balloon"));
+		Run("frames 1");
+		Assert.Null(GameObject.Find("balloon"));
+		Assert.Contains("scene LevelScene", Run("click menuT"));
+	}
 }
