@@ -163,9 +163,8 @@ public class LevelManager : MonoBehaviour
             // object, so that object must exist when the level is chosen.
             player1 = GameObject.Find("landingPoint10");
             player.transform.position = player1.transform.position;
-            // For level 11 the player and the marker end up at the same position, since both come
-            // from landingPoint10.
-            NextPoint = GameObject.Find("landingPoint10");
+            // The marker goes on landingPoint11, where level 12 then starts.
+            NextPoint = GameObject.Find("landingPoint11");
             nextPointName = Instantiate(prefab, NextPoint.transform.position, NextPoint.transform.rotation);
             nextPointName.name = "point11";
             sceneNumber = 11;

@@ -161,6 +161,14 @@ public class GameTests
 	}
 
 	[Fact]
+	public void LevelElevenStartsAtLandingPoint10WithItsMarkerOnLandingPoint11()
+	{
+		Fly(11);
+		Assert.Equal(At("landingPoint10"), At("player"));
+		Assert.Equal(At("landingPoint11"), At("point11"));
+	}
+
+	[Fact]
 	public void LevelTwelveSpawnsPoint4AndPoint9AndHidesTheArrow()
 	{
 		Fly(12);
