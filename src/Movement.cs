@@ -26,17 +26,18 @@ public class Movement : MonoBehaviour {
   // Update is called once per frame
   void Update () 
   {
+	// Escape is read here, as a frame may run no physics step. It too stops once the level is complete.
+	if(!GameOverGUI.levelComplete && Input.GetKeyDown(KeyCode.Escape))
+	{
+	    GameOverGUI.quitPanel = true;
+    }
   }
 
   void FixedUpdate () 
   {
-	// All input, including Escape, stops once the level is complete.
+	// All input stops once the level is complete.
 	if(!GameOverGUI.levelComplete)
 	{
-	if(Input.GetKeyDown(KeyCode.Escape))
-	{
-	    GameOverGUI.quitPanel = true;
-    }
 
   // Fire3 raises and Fire2 lowers the balloon by 0.04 per physics step.
   if(CFInput.GetButton("Fire3"))
