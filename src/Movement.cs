@@ -98,7 +98,7 @@ public class Movement : MonoBehaviour {
    if(PlayerPrefs.GetInt("gamesound")==1)
    transform.GetComponent<AudioSource>().Play();
    Debug.Log(other.transform.name);
-   GameObject exp = Instantiate(explosion, explosionPoint.transform.position, explosionPoint.transform.rotation)as GameObject;
+   GameObject exp = Instantiate(explosion, explosionPoint.transform.position, explosionPoint.transform.rotation);
    GameOverGUI.gameOverCHeck = true;
    // The 4 s delay lets the crash sound and explosion play before the balloon is removed.
    Destroy(gameObject, 4f);
